@@ -37,7 +37,7 @@ public class TouchTests : SceneTest
         touch(TouchPhase.Began, 10, 10);
         touch(TouchPhase.Stationary, 10, 10);
         Assert.True(effect.Target.activeSelf);
-        touch(TouchPhase.Ended, 10, 10);
+        touch(TouchPhase.Canceled, 10, 10);
         Assert.False(effect.Target.activeSelf);
         touch(TouchPhase.Began, 10, 10);
         Input.touches = new Touch[0];
