@@ -43,7 +43,7 @@ public static class Program
         StringsSettingController.ChangeSetting("background", new[] { "forest" });
         step("background set to forest", 1);
         NormalizedFloatSettingController.ChangeSetting("butterflySize", 1);
-        step("butterfly size set to 1", 60);
+        step("butterfly size set to 1", 90);
     }
 
     private static void step(string name, int frames)
