@@ -5,8 +5,8 @@ namespace PelsaLio.Common
     public static class NormilizedIntensityUtils
     {
         /// <summary>
-        /// Same map as CameraController's normalized settings: linear up to 0.5, which gives 1,
-        /// squared above it, so 1 gives 4.
+        /// The map of every normalized setting: linear up to 0.5, which gives 1, squared above it,
+        /// so 1 gives 4.
         /// </summary>
         public static float Get(float normValue)
         {

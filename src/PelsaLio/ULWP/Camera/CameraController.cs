@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using LostPolygon.uLiveWallpaper;
+using PelsaLio.Common;
 using UnityEngine;
 
 namespace PelsaLio.ULWP.Camera
@@ -40,15 +41,7 @@ namespace PelsaLio.ULWP.Camera
         /// </summary>
         public static float ScrollingSensitivity
         {
-            get
-            {
-                if (ScrollingSensitivityNormalized <= 0.5f)
-                {
-                    return ScrollingSensitivityNormalized * 2;
-                }
-
-                return Mathf.Pow(ScrollingSensitivityNormalized * 2, 2);
-            }
+            get { return NormilizedIntensityUtils.Get(ScrollingSensitivityNormalized); }
         }
 
         public static float AutomaticMovementSpeedRatioNormalized
@@ -62,15 +55,7 @@ namespace PelsaLio.ULWP.Camera
         /// </summary>
         public static float AutomaticMovementSpeedRatio
         {
-            get
-            {
-                if (AutomaticMovementSpeedRatioNormalized <= 0.5f)
-                {
-                    return AutomaticMovementSpeedRatioNormalized * 2;
-                }
-
-                return Mathf.Pow(AutomaticMovementSpeedRatioNormalized * 2, 2);
-            }
+            get { return NormilizedIntensityUtils.Get(AutomaticMovementSpeedRatioNormalized); }
         }
         
         
