@@ -23,11 +23,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The components of the scene's active objects, in the order they were made.
+        /// The components of the scene's active objects, in the order they were made; each is
+        /// checked as it is reached, so one destroyed or turned off earlier in a pass is skipped.
         /// </summary>
         internal static IEnumerable<Component> Components()
         {
-            return scene.ToArray().Where(go => go.activeSelf && go != null).SelectMany(go => go.components.ToArray());
+            return scene.ToArray().SelectMany(go => go.components.ToArray()).Where(c => c != null && c.gameObject.activeSelf);
         }
 
         /// <summary>
@@ -54,10 +55,6 @@ namespace UnityEngine
         {
             foreach (Component component in Components().Where(c => !c.awoken))
             {
-                if (!live(component))
-                {
-                    continue;
-                }
                 component.awoken = true;
                 send(component, "Awake");
             }
@@ -73,20 +70,14 @@ namespace UnityEngine
             Load();
             foreach (Component component in Components().Where(c => !c.started))
             {
-                if (live(component))
-                {
-                    component.started = true;
-                    send(component, "Start");
-                }
+                component.started = true;
+                send(component, "Start");
             }
             foreach (string message in new[] { "Update", "LateUpdate" })
             {
                 foreach (Component component in Components().Where(c => c.started))
                 {
-                    if (live(component))
-                    {
-                        send(component, message);
-                    }
+                    send(component, message);
                 }
             }
         }
@@ -169,14 +160,6 @@ namespace UnityEngine
                 }
             }
             return clone;
-        }
-
-        /// <summary>
-        /// False once a component is destroyed or its object turned off during the frame.
-        /// </summary>
-        private static bool live(Component component)
-        {
-            return component != null && component.gameObject.activeSelf;
         }
 
         /// <summary>
