@@ -17,6 +17,7 @@ public static class Program
 
     private static Camera camera;
     private static BackgroundSetting backgroundSetting;
+    private static ButterflyConfigurator configurator;
     private static TouchDrag touchDrag;
     private static TouchEffectSwitch touchEffect;
 
@@ -52,14 +53,13 @@ public static class Program
         {
             PlayerLoop.Frame(frameTime);
         }
-        ButterflyConfigurator[] butterflies = Object.FindObjectsOfType<ButterflyConfigurator>();
         Movement[] flying = Object.FindObjectsOfType<Movement>();
         System.Console.WriteLine("{0}:", name);
         System.Console.WriteLine("  camera at {0} looking along {1}, scrolling {2}", camera.transform.position,
             camera.transform.forward, CameraController.Scrolling);
         System.Console.WriteLine("  background {0}", backgroundSetting.CurrentBackgroundId);
         System.Console.WriteLine("  butterflies {0}, size range {1:F2}..{2:F2}, newest scale {3}", flying.Length,
-            butterflies[0].ScaleFrom, butterflies[0].ScaleTo,
+            configurator.ScaleFrom, configurator.ScaleTo,
             flying.Length > 0 ? flying[flying.Length - 1].transform.localScale.ToString() : "-");
         System.Console.WriteLine("  dragged target at {0}, effect {1}", touchDrag.Target.position,
             touchEffect.Target.activeSelf ? "on" : "off");
@@ -102,7 +102,7 @@ public static class Program
         box.PointTo = new Vector3(10, 10, 10);
         Resources.Add("Butterfly", butterfly);
 
-        ButterflyConfigurator configurator = add<ButterflyConfigurator>("Spawner");
+        configurator = add<ButterflyConfigurator>("Spawner");
         configurator.ScaleFrom = 0.5f;
         PlayerLoop.SetField(configurator.gameObject.AddComponent<ObjectSpawner>(), "prefab", Resources.Load<GameObject>("Butterfly"));
         ButterflyConfiguratorScaleSetting scaleSetting = configurator.gameObject.AddComponent<ButterflyConfiguratorScaleSetting>();
