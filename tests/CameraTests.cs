@@ -23,6 +23,19 @@ public class CameraTests : SceneTest
         AssertNear(new Vector3(1, 0.5f, 0.5f), CameraController.Scrolling);
     }
 
+    [Fact]
+    public void ASceneReloadLeavesOnlyTheNewSceneBehavioursRegistered()
+    {
+        parallaxCamera();
+        Add<Offset>();
+        Frames(1);
+        PlayerLoop.Clear();
+        parallaxCamera();
+        Offset offset = Add<Offset>();
+        Frames(1);
+        Assert.Equal(new ICameraControllerBehaviour[] { offset }, CameraController.Behaviours);
+    }
+
     private static float glide(float sensitivity, int framesAfterSwipe)
     {
         NewScene();

@@ -23,10 +23,10 @@ namespace PelsaLio.ULWP.Camera
 
         public override void OnUpdate()
         {
-            Vector2 nextScrolling = CameraController.Scrolling;
+            Vector3 nextScrolling = CameraController.Scrolling;
             // Starts from the current value, so other behaviours updated earlier still add to the
             // drift.
-            nextScrolling += Time.deltaTime * speed * CameraController.AutomaticMovementSpeedRatio;
+            nextScrolling += (Vector3)(Time.deltaTime * speed * CameraController.AutomaticMovementSpeedRatio);
 
             if (changeDirection)
             {
@@ -35,9 +35,9 @@ namespace PelsaLio.ULWP.Camera
                 if (nextScrolling.x >= 1 || nextScrolling.x <= 0)
                 {
                     speed.x *= -1;
-                    // Only values above 1 snap to 1; exactly 1 keeps its value, and anything at or
-                    // below 0 snaps to 0.
-                    if (nextScrolling.x > 1)
+                    // Values at or above 1 snap to 1, so exactly 1 keeps its value, and anything at
+                    // or below 0 snaps to 0.
+                    if (nextScrolling.x >= 1)
                     {
                         nextScrolling.x = 1;
                     }
@@ -53,7 +53,7 @@ namespace PelsaLio.ULWP.Camera
                 if (nextScrolling.y >= 1 || nextScrolling.y <= 0)
                 {
                     speed.y *= -1;
-                    if (nextScrolling.y > 1)
+                    if (nextScrolling.y >= 1)
                     {
                         nextScrolling.y = 1;
                     }

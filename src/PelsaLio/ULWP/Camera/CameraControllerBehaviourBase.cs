@@ -3,8 +3,8 @@ using UnityEngine;
 namespace PelsaLio.ULWP.Camera
 {
     /// <summary>
-    /// Shared base; registers itself in Start unless autoRegister is cleared, and every hook does
-    /// nothing by default.
+    /// Shared base; registers itself in Start unless autoRegister is cleared, unregisters when
+    /// destroyed, and every hook does nothing by default.
     /// </summary>
     public class CameraControllerBehaviourBase: MonoBehaviour, ICameraControllerBehaviour
     {
@@ -22,6 +22,12 @@ namespace PelsaLio.ULWP.Camera
                 CameraController.RegisterBehaviour(this);
             }
         }
+
+        protected virtual void OnDestroy()
+        {
+            CameraController.UnregisterBehaviour(this);
+        }
+
         public virtual void OnDesiredSizeChanged(int desiredWidth, int desiredHeight)
         {
         }
