@@ -89,7 +89,6 @@ public abstract class SceneTest
         public static void Reset()
         {
             scroller = null;
-            behaviours.Clear();
             scrolling = new Vector3(0.5f, 0.5f, 0.5f);
             ScrollingSensitivityNormalized = 0.5f;
             AutomaticMovementSpeedRatioNormalized = 0.5f;
