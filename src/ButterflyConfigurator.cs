@@ -17,9 +17,9 @@ public class ButterflyConfigurator : MonoBehaviour , ISpawnedObjectConfigurator{
 		float speed = Random.Range (SpeedFrom, SpeedTo);
 		float scale = Random.Range (ScaleFrom, ScaleTo);
 
-		// 57.29578 converts the radian angle to degrees, so the rotation matches the movement
+		// Rad2Deg converts the radian angle to degrees, so the rotation matches the movement
 		// direction.
-		spawnedObject.transform.Rotate(0f,57.29578f*angle, 0f);
+		spawnedObject.transform.Rotate(0f,Mathf.Rad2Deg*angle, 0f);
 		// Moves in the XY plane along the heading, using sine for x and cosine for y.
 		spawnedObject.GetComponent<Movement>().Speed = new Vector3(Mathf.Sin(angle)*speed, Mathf.Cos(angle)*speed, 0);
 		// Starts at zero so ButterflyBehaviour can grow it to baseScale.
