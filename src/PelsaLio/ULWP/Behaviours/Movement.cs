@@ -7,7 +7,7 @@ namespace PelsaLio.ULWP.Behaviours
     /// </summary>
     public class Movement : MonoBehaviour
     {
-        public Vector3 Speed = new Vector3(0, 0, 0);
+        public Vector3 Speed = Vector3.zero;
 
         protected void Update()
         {
