@@ -89,8 +89,8 @@ namespace PelsaLio.ULWP.Behaviours
             lifeTime += Time.deltaTime;
 
             // Period must be non-zero; with period 2 and lifeTime 5, the normalized time is 0.5.
-            float normilizedTime = lifeTime%Period/Period;
-            float angle = getNormalizedRotation(normilizedTime);
+            float normalizedTime = lifeTime%Period/Period;
+            float angle = getNormalizedRotation(normalizedTime);
 
             // Resets to the base first so the offset is absolute and not added up frame after
             // frame.
@@ -102,25 +102,25 @@ namespace PelsaLio.ULWP.Behaviours
         /// Returns 0 to 1. LINEAR is a triangle wave peaking at half the period; SIN starts
         /// mid-swing at 0.5.
         /// </summary>
-        protected virtual float getNormalizedRotation(float normilizedTime)
+        protected virtual float getNormalizedRotation(float normalizedTime)
         {
             switch (WorkType)
             {
                 case EWorkType.LINEAR:
-                    if (normilizedTime < 0.5f)
+                    if (normalizedTime < 0.5f)
                     {
-                        return normilizedTime * 2.0f;
+                        return normalizedTime * 2.0f;
                     }
                     else
                     {
-                        return 1.0f - (normilizedTime - 0.5f) * 2.0f;
+                        return 1.0f - (normalizedTime - 0.5f) * 2.0f;
                     }
 
                 case EWorkType.SIN:
-                    return 0.5f + Mathf.Sin(Mathf.PI * 2 * normilizedTime) / 2.0f;
+                    return 0.5f + Mathf.Sin(Mathf.PI * 2 * normalizedTime) / 2.0f;
             }
 
-            return normilizedTime;
+            return normalizedTime;
         }
     }
 }

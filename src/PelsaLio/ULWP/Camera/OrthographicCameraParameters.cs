@@ -19,7 +19,7 @@ namespace PelsaLio.ULWP.Camera
         protected float landscapeCameraSize = 5;
 
         protected int screenWidth;
-        protected int screnHeight;
+        protected int screenHeight;
         
         public override void OnRegister()
         {
@@ -29,9 +29,9 @@ namespace PelsaLio.ULWP.Camera
         protected void onScreenUpdate()
         {
             screenWidth = Screen.width;
-            screnHeight = Screen.height;
+            screenHeight = Screen.height;
             // Square screens count as portrait.
-            if (screnHeight >= screenWidth)
+            if (screenHeight >= screenWidth)
             {
                 apply(portraitStartPosition, portraitCameraSize);
             }
